@@ -1,0 +1,30 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// JsonUtility cannot take a top-level array, so the array is wrapped in an object with an "Items"
+/// field.
+/// </summary>
+public static class JsonHelper {
+	public static T[] FromJson<T>(string json) {
+		Wrapper<T> wrapper = JsonUtility.FromJson<Wrapper<T>>(json);
+		return wrapper.Items;
+	}
+
+	public static string ToJson<T>(T[] array) {
+		Wrapper<T> wrapper = new Wrapper<T>();
+		wrapper.Items = array;
+		return JsonUtility.ToJson(wrapper);
+	}
+
+	public static string ToJson<T>(T[] array, bool prettyPrint) {
+		Wrapper<T> wrapper = new Wrapper<T>();
+		wrapper.Items = array;
+		return JsonUtility.ToJson(wrapper, prettyPrint);
+	}
+
+	[Serializable]
+	private class Wrapper<T> {
+		public T[] Items;
+	}
+}
