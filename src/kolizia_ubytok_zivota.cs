@@ -29,9 +29,9 @@ public class kolizia_ubytok_zivota : MonoBehaviour {
 						panko.GetComponent<move_controller_script> ().odpadni = true;
 					}
 				} else {
-					// A body part without napatie_skript counts as torso, and torso health is set
-					// to the negative damage rather than reduced by it.
-					mcs.torso_zivot = -ubytok_zivota;
+					// A body part without napatie_skript counts as torso, and torso health is
+					// reduced by the damage like every limb's.
+					mcs.torso_zivot -= ubytok_zivota;
 				}
 				if (odhod_pri_dotyku) {
 					

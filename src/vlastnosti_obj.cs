@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class vlastnosti_obj : MonoBehaviour {
+	public bool moj_keep_ratio;
+}
