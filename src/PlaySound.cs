@@ -13,7 +13,8 @@ public class PlaySound : MonoBehaviour {
 	}
 
 	public void zahraj_shot (string meno) {
-		zvuk (meno).PlayOneShot (zvuk (meno).clip);
+		AudioSource zdroj = zvuk (meno);
+		zdroj.PlayOneShot (zdroj.clip);
 	}
 
 	AudioSource zvuk (string meno) {

@@ -20,9 +20,9 @@ namespace UnityEngine {
 			Time.time += seconds;
 			Input.NextFrame ();
 			List<MonoBehaviour> running = new List<MonoBehaviour> ();
-			foreach (GameObject go in objects.ToArray ()) {
+			foreach (GameObject go in objects.FindAll (go => go.activeInHierarchy)) {
 				foreach (Component c in go.components) {
-					if (c is MonoBehaviour b && b.enabled && go.activeInHierarchy) {
+					if (c is MonoBehaviour b && b.enabled) {
 						running.Add (b);
 					}
 				}
