@@ -10,7 +10,7 @@ public class moj_btn_skript : EventTrigger
     private bool zmen_farbu;
     private bool zmen_scale;
     private Color povodna_farba;
-    private Vector2 povodna_scale;
+    private Vector3 povodna_scale;
     private Color nova_farba;
     private float nova_scale;
     private bool zvuk_over = true;
@@ -31,7 +31,7 @@ public class moj_btn_skript : EventTrigger
             zmen_farbu = GetComponent<moj_btn_vlastnosti>().zmen_farbu;
             zmen_scale = GetComponent<moj_btn_vlastnosti>().zmen_scale;
             // Base scale is recorded only when settings exist, and hover multiplies it; e.g. 1.2
-            // turns (1,1) into (1.2,1.2).
+            // turns (1,1,1) into (1.2,1.2,1.2).
             povodna_scale = transform.localScale;
             nova_farba = GetComponent<moj_btn_vlastnosti>().zmenena_farba;
             nova_scale = GetComponent<moj_btn_vlastnosti>().zmenena_scale;

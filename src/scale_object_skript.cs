@@ -83,6 +83,7 @@ public class scale_object_skript : MonoBehaviour
 
     public void OnMouseDrag()
     {
+        if ((bool)transform.parent.parent.parent && transform.parent.parent.parent.name == "menu") return;
         Camera.main.GetComponent<drag_camera_skript>().obdlznik.GetComponent<Collider>().enabled = false;
 
 

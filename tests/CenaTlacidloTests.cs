@@ -52,17 +52,17 @@ public class CenaTlacidloTests : Scena {
 		btn.OnPointerEnter (null);
 		Assert.True (over.isPlaying);
 		Assert.Equal (cervena, tlacidlo.GetComponent<Image> ().color);
-		Near (new Vector3 (1.2f, 1.2f, 0), tlacidlo.transform.localScale);
+		Near (new Vector3 (1.2f, 1.2f, 1.2f), tlacidlo.transform.localScale);
 		Assert.Same (ruka, Cursor.current);
 		btn.OnPointerExit (null);
 		Assert.Equal (biela, tlacidlo.GetComponent<Image> ().color);
-		Near (new Vector3 (1, 1, 0), tlacidlo.transform.localScale);
+		Near (new Vector3 (1, 1, 1), tlacidlo.transform.localScale);
 		Assert.Null (Cursor.current);
 		btn.OnPointerEnter (null);
 		btn.OnPointerClick (null);
 		Assert.True (click.isPlaying);
 		Assert.Equal (biela, tlacidlo.GetComponent<Image> ().color);
-		Near (new Vector3 (1, 1, 0), tlacidlo.transform.localScale);
+		Near (new Vector3 (1, 1, 1), tlacidlo.transform.localScale);
 
 		over.Stop ();
 		click.Stop ();

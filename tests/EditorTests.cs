@@ -90,6 +90,9 @@ public class EditorTests : Scena {
 		Mouse (kopia, "OnMouseDown", 580, 450);
 		Assert.False (drag.enabled);
 		Assert.False (drag.zakaz_drag);
+		Vector3 pred = obdlznik.transform.localScale;
+		Mouse (kopia, "OnMouseDrag", 640, 450);
+		Near (pred, obdlznik.transform.localScale);
 	}
 
 	[Fact]
