@@ -102,7 +102,7 @@ public class motorovka_skript : MonoBehaviour
                             contact.otherCollider.GetComponent<napatie_bike>().odtrhni_koleso = true;
                         }
 
-                        contact.otherCollider.GetComponent<Rigidbody>().velocity = (Vector3)(line_pos_t * -20);
+                        contact.otherCollider.GetComponent<Rigidbody>().velocity = line_pos_t * -20;
                     }
 
                     ps.zahraj("pila_iskra");

@@ -44,7 +44,7 @@ public class scale_object_skript : MonoBehaviour
     {
         Camera.main.GetComponent<drag_camera_skript>().enabled = false;
 
-        if ((bool)transform.parent.parent.parent && transform.parent.parent.parent.name == "menu") return;
+        if (transform.parent.parent.parent && transform.parent.parent.parent.name == "menu") return;
         Camera.main.GetComponent<drag_camera_skript>().zakaz_drag = true;
         Camera.main.GetComponent<drag_camera_skript>().obdlznik.GetComponent<Collider>().enabled = false;
         // screenPoint is never assigned, so z is 0 and the world point lies at the camera's depth.
@@ -83,7 +83,7 @@ public class scale_object_skript : MonoBehaviour
 
     public void OnMouseDrag()
     {
-        if ((bool)transform.parent.parent.parent && transform.parent.parent.parent.name == "menu") return;
+        if (transform.parent.parent.parent && transform.parent.parent.parent.name == "menu") return;
         Camera.main.GetComponent<drag_camera_skript>().obdlznik.GetComponent<Collider>().enabled = false;
 
 
@@ -144,7 +144,7 @@ public class scale_object_skript : MonoBehaviour
     void OnMouseUp()
     {
         // Returning here for menu copies leaves the camera script disabled and the pivot in place.
-        if ((bool)transform.parent.parent.parent && transform.parent.parent.parent.name == "menu") return;
+        if (transform.parent.parent.parent && transform.parent.parent.parent.name == "menu") return;
         Camera.main.GetComponent<drag_camera_skript>().zakaz_drag = false;
         // Returns the detectors to obdlznik2 before the pivot is destroyed, or they would be
         // destroyed with it.
