@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class kolizia_odpadni : MonoBehaviour {
 	public bool iba_raz;
-	private GameObject panko_rb;
+	private GameObject panko;
 	private bool uz_odpadol = false;
 
 	// Use this for initialization
 	void Start () {
 		// Assumes the ragdoll exists at this path; Find returning null would throw here.
-		panko_rb = GameObject.Find ("panko/ragdoll_panko").gameObject;
+		panko = GameObject.Find ("panko/ragdoll_panko").gameObject;
 	}	
 
 	void OnCollisionEnter(Collision collision) {
@@ -18,7 +18,7 @@ public class kolizia_odpadni : MonoBehaviour {
 		}
 		if (collision.collider.gameObject.tag == "koncatina") {
 			uz_odpadol = true;
-			panko_rb.GetComponent<flip_controller_skript> ().odpadni ();
+			panko.GetComponent<flip_controller_skript> ().odpadni ();
 		}
 	}
 }
