@@ -35,9 +35,9 @@ public class kolizia_flasa : MonoBehaviour {
 			return;
 		}
 		flip_controller_skript.pocet_rozbiti ++;
-		GameObject mina = transform.Find ("rozbitie").gameObject;
-		mina.transform.parent = GameObject.Find ("bordel").transform;
-		mina.SetActive (true);
+		GameObject rozbitie_go = transform.Find ("rozbitie").gameObject;
+		rozbitie_go.transform.parent = GameObject.Find ("bordel").transform;
+		rozbitie_go.SetActive (true);
 		Destroy (gameObject);
 	}
 }

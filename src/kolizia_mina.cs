@@ -39,9 +39,9 @@ public class kolizia_mina : MonoBehaviour {
 		if(transform.Find ("vybuch01")==null){
 			return;
 		}
-		GameObject mina = transform.Find ("vybuch01").gameObject;
-		mina.transform.parent = GameObject.Find ("bordel").transform;
-		mina.SetActive (true);
+		GameObject vybuch = transform.Find ("vybuch01").gameObject;
+		vybuch.transform.parent = GameObject.Find ("bordel").transform;
+		vybuch.SetActive (true);
 		Destroy (gameObject);
 	}
 }

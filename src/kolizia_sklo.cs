@@ -36,9 +36,9 @@ public class kolizia_sklo : MonoBehaviour {
 		if(transform.Find ("rozbitie")==null){
 			return;
 		}
-		GameObject mina = transform.Find ("rozbitie").gameObject;
-		mina.transform.parent = GameObject.Find ("bordel").transform;
-		mina.SetActive (true);
+		GameObject rozbitie_go = transform.Find ("rozbitie").gameObject;
+		rozbitie_go.transform.parent = GameObject.Find ("bordel").transform;
+		rozbitie_go.SetActive (true);
 		Destroy (gameObject);
 	}
 }
